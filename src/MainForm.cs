@@ -73,13 +73,17 @@ namespace _6450_0112_Configurator
 
             // try to connect to bridge
             Connect(bridgeMacAddress);
-            // Connect only reports failures to the status box and returns normally, so the steps
-            // after this still run even when no connection was made.
+            // Connect only reports failures to the status box and returns normally, so the run
+            // stops here when no connection was made.
             if (ZygoCanBridge.Instance.IsConnected)
             {
                 // Start LSS service
                 txtStatus.AppendText("LSS service starting..." + Environment.NewLine);
                 LssMaster.Instance.StartService();
+            }
+            else
+            {
+                return;
             }
 
             txtStatus.AppendText("CAN set state all nodes (pre-operational)." + Environment.NewLine);
@@ -283,9 +287,6 @@ namespace _6450_0112_Configurator
             if (serial == null)
                 return false;
 
-            // The letter checks use the trimmed text, but the digit fields below are read from the
-            // untrimmed text, so leading spaces move the fields out of place and make the serial
-            // fail.
             string serial2 = serial.Trim();
 
             if (serial2.Length < 9)
@@ -307,9 +308,9 @@ namespace _6450_0112_Configurator
                 // Only FormatException is caught; uint.Parse rejects a minus sign and a
                 // three-digit field cannot overflow, so any remaining input that is not digits
                 // lands here.
-                uint.Parse(serial.Substring(2, 2));
-                variable = uint.Parse(serial.Substring(4, 2));
-                uint.Parse(serial.Substring(6, 3));
+                uint.Parse(serial2.Substring(2, 2));
+                variable = uint.Parse(serial2.Substring(4, 2));
+                uint.Parse(serial2.Substring(6, 3));
             }
             catch (FormatException)
             {

@@ -66,7 +66,7 @@ namespace _6450_0112_Configurator.Tests
         public void ConfigureSaysWhyNoBridgeWasConnected(string network, string mpx, string error)
         {
             this.Open(network, mpx, null);
-            Assert.StartsWith(error, this.Configure(string.Empty, "CD2245123", string.Empty, false));
+            Assert.Equal(error, this.Configure(string.Empty, "CD2245123", string.Empty, false));
             Assert.False(ZygoCanBridge.Instance.IsConnected);
         }
 
