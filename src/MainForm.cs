@@ -151,10 +151,10 @@ namespace _6450_0112_Configurator
                 return false;
             }
 
-            uint ddRingSpotSerialNumber = ParseZygoSerialNumber(this.txtSerialNumberDiffZoom.Text);
+            uint diffZoomSerialNumber = ParseZygoSerialNumber(this.txtSerialNumberDiffZoom.Text);
 
             // Assemble selective identity object
-            IdentityObject selectiveId = new IdentityObject(features, ZygoVendorId, DualMotorProductCode, 0x00, ddRingSpotSerialNumber);
+            IdentityObject selectiveId = new IdentityObject(features, ZygoVendorId, DualMotorProductCode, 0x00, diffZoomSerialNumber);
 
             // Switch to configuration mode
             txtStatus.AppendText("LSS switch mode selective command executing." + Environment.NewLine);
@@ -201,10 +201,10 @@ namespace _6450_0112_Configurator
                 return false;
             }
 
-            uint ddRingSpotSerialNumber = ParseZygoSerialNumber(this.txtSerialNumberFocusLlc.Text);
+            uint focusLlcSerialNumber = ParseZygoSerialNumber(this.txtSerialNumberFocusLlc.Text);
 
             // Assemble selective identity object
-            IdentityObject selectiveId = new IdentityObject(features, ZygoVendorId, DualMotorProductCode, 0x00, ddRingSpotSerialNumber);
+            IdentityObject selectiveId = new IdentityObject(features, ZygoVendorId, DualMotorProductCode, 0x00, focusLlcSerialNumber);
 
             // Switch to configuration mode
             txtStatus.AppendText("LSS switch mode selective command executing." + Environment.NewLine);
