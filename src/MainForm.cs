@@ -287,37 +287,37 @@ namespace _6450_0112_Configurator
             if (serial == null)
                 return false;
 
-            string serial2 = serial.Trim();
+            string trimmedSerial = serial.Trim();
 
-            if (serial2.Length < 9)
+            if (trimmedSerial.Length < 9)
                 return false;
 
-            if (char.IsLetter(serial2, 0) == false)
+            if (char.IsLetter(trimmedSerial, 0) == false)
                 return false;
 
-            if (char.IsLetter(serial2, 1) == false)
+            if (char.IsLetter(trimmedSerial, 1) == false)
                 return false;
 
             if (serial.Length < 9)
                 return false;
 
-            uint variable = uint.MaxValue;
+            uint dayofyear = uint.MaxValue;
 
             try
             {
                 // Only FormatException is caught; uint.Parse rejects a minus sign and a
                 // three-digit field cannot overflow, so any remaining input that is not digits
                 // lands here.
-                uint.Parse(serial2.Substring(2, 2));
-                variable = uint.Parse(serial2.Substring(4, 2));
-                uint.Parse(serial2.Substring(6, 3));
+                uint.Parse(trimmedSerial.Substring(2, 2));
+                dayofyear = uint.Parse(trimmedSerial.Substring(4, 2));
+                uint.Parse(trimmedSerial.Substring(6, 3));
             }
             catch (FormatException)
             {
                 return false;
             }
 
-            if (variable > 52)
+            if (dayofyear > 52)
             {
                 return false;
             }
